@@ -95,14 +95,14 @@ public class SteeringControlTests
 	public void OnGuiDrawsTheRotatedWheelAndScalesTheSteering()
 	{
 		var control = Start();
-		control.pivotpoint = new Vector2(120f, 380f);
 		control.finalangle = 90f;
 		control.st.localScale = new Vector3(2f, 1f, 3f);
 		var before = GUI.matrix;
+		var stdout = Console.Out;
 		var output = new StringWriter();
 		Console.SetOut(output);
 		control.OnGUI();
-		Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+		Console.SetOut(stdout);
 		Assert.Contains("rotated 90", output.ToString());
 		Assert.Equal(before, GUI.matrix);
 		Assert.Equal(new Vector3(2f, 0.25f, 3f), control.st.localScale);
